@@ -1,0 +1,15 @@
+using UnityEngine;
+
+[CreateAssetMenu(fileName = "New attack", menuName = "Enemy/EnemyAttack")]
+public class EnemyAttack : ScriptableObject
+{
+    public string atttackName;
+    public int physicalDamage;
+    public int heatDamage;
+    public int coldDamage;
+    public int heal;
+    public int accuracy;
+    public string element;
+    public string target;
+    public AnimatorOverrideController animation;
+}
