@@ -54,6 +54,7 @@ public class WorldPlayer : MonoBehaviour
     public void Escape()
     {
         gameObject.transform.position = entrancePoint.transform.position;
+        PlayerData.Instance.movePoint.position = gameObject.transform.position;
     }
 
     //When player collides with enemy or item object

@@ -211,12 +211,13 @@ public class Battle : MonoBehaviour
 				}
 				break;
 			case (1):
-				if (attackButtonClicked == true || spellButtonClicked == true )
+				if (attackButtonClicked == true || spellButtonClicked == true || itemButtonClicked == true)
 				{
 					actionTextPanel.SetActive(true);
 					EnemyAttack();
 					attackButtonClicked = false;
 					spellButtonClicked = false;
+					itemButtonClicked = false;
 					buttons.SetActive(false);
 					yield return new WaitForSeconds(2f);
 					playerSpriteAnimation.GetComponent<Animator>().SetBool("isAttacking", false);
@@ -243,6 +244,11 @@ public class Battle : MonoBehaviour
 						{
 							GainExp();
 							yield return new WaitForSeconds(2f);
+							if (PlayerData.Instance.CurrentExp >= PlayerData.Instance.MaxExp)
+							{
+								LevelUp();
+								yield return new WaitForSeconds(2f);
+							}
 							EnemyDeath();
 							yield return new WaitForSeconds(2f);
 							PlayerData.Instance.battleWon = true;
@@ -266,7 +272,7 @@ public class Battle : MonoBehaviour
 		{
 			if (item.name == name)
 			{
-				spellDamage = new Damage(item.physicalDamage, item.heatDamage, item.coldDamage, item.heal);
+				spellDamage = new Damage(item.physicalDamage, item.heatDamage, item.coldDamage, item.natureDamage);
 				spellAccuracy = item.accuracy;
 				spellName = item.spellName;
 				spellTarget = item.target;

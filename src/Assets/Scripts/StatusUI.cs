@@ -499,7 +499,7 @@ public class StatusUI : MonoBehaviour
 
 	public void ClearEquipment()
 	{
-		foreach (InventorySlot slot in equipmentInventory.Container.Items)
+		foreach (InventorySlot slot in PlayerData.Instance.weaponInventory.Container.Items)
 		{
 			slot.isEquiped = false;
 		}
