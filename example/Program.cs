@@ -81,7 +81,7 @@ public static class Program
 					Show(gameObject.transform, "");
 				break;
 			default:
-				Console.WriteLine("Unknown command: " + line.Trim() + " (click LABEL, axis NAME VALUE, wait SECONDS, show)");
+				Console.WriteLine("Not understood: " + line.Trim() + " (commands: click LABEL, axis NAME VALUE, wait SECONDS, show)");
 				break;
 		}
 	}

@@ -141,7 +141,7 @@ namespace UnityEngine
 		}
 
 		// Calls a message by name, whatever its access; an exception is logged and the game goes on.
-		public static void Send(object target, string message, params object[] args)
+		internal static void Send(object target, string message, params object[] args)
 		{
 			var type = target.GetType();
 			if (!messages.TryGetValue((type, message), out var method))

@@ -30,7 +30,6 @@ namespace UnityEngine
 		public static implicit operator bool(Object o) => !IsNull(o);
 		public override bool Equals(object other) => ReferenceEquals(this, other);
 		public override int GetHashCode() => instanceID;
-		public override string ToString() => name;
 
 		public static T Instantiate<T>(T original) where T : Object
 		{
