@@ -69,16 +69,12 @@ namespace UnityEngine
 				if (behaviour.started)
 					Send(behaviour, "Update");
 			foreach (var entry in routines.ToArray())
-			{
-				routines.Remove(entry);
-				if (entry.owner.gameObject.inScene)
+				if (!entry.owner.gameObject.inScene || time >= entry.resume)
 				{
-					if (time >= entry.resume)
+					routines.Remove(entry);
+					if (entry.owner.gameObject.inScene)
 						Step(entry.owner, entry.routine);
-					else
-						routines.Add(entry);
 				}
-			}
 			Physics2D.Step();
 			if (sceneToLoad >= 0)
 				Load(sceneToLoad);
