@@ -54,7 +54,7 @@ public class BattleTests
 		{
 			SureHits();
 			(Program.slime.maxHealth, Program.slime.currentHealth, Program.slime.armor, Program.slime.heatResistance, Program.slime.coldResistance) = (30, 30, 5, 50, 25);
-			Program.slime.attack1.heatDamage = 4;
+			(Program.slime.attack1.heatDamage, Program.slime.attack1.natureDamage, Program.slime.attack1.heal) = (4, 1, 5);
 			Data.playerEquipment.ChangeMainHand(weapon, "w", Data.weaponInventory);
 			Data.playerEquipment.ChangeOffHand(shield, "o", Data.weaponInventory);
 		});
@@ -62,7 +62,7 @@ public class BattleTests
 		Run("click Attack");
 		Assert.Equal("You deal 14 damage ", Text("ActionText"));
 		Run("wait 2");
-		Assert.Equal("The Enemy attacks you with Tackle and deals 4 damage ", Text("ActionText"));
+		Assert.Equal("The Enemy attacks you with Tackle and deals 5 damage ", Text("ActionText"));
 	}
 
 	[Fact]

@@ -13,6 +13,8 @@ public class WorldTests
 		Data.playerCurrentHealth = 3;
 		Data.CurrentLevel = 4;
 		Data.potionInventory.AddItem(Program.healthPotion, 1, "Default_Potion");
+		Data.weaponInventory.AddItem(Program.sword, 1, "s-4-1");
+		Data.playerEquipment.ChangeMainHand(Program.sword, "s-4-1", Data.weaponInventory);
 		WorldData.Instance.GetObjectData("h-1-1").AddTag("dead");
 
 		Run("click New Game");
@@ -21,6 +23,8 @@ public class WorldTests
 		Assert.Equal(new Vector3(1, 2), Player);
 		Assert.Equal((10, 10, 10, 10, 1), (Data.playerCurrentHealth, Data.playerMaxHealth, Data.CurrentMana, Data.MaxMana, Data.CurrentLevel));
 		Assert.Empty(Data.potionInventory.Container.Items);
+		Assert.Empty(Data.weaponInventory.Container.Items);
+		Assert.Null(Data.playerEquipment.mainHandItem);
 		Assert.False(WorldData.Instance.GetObjectData("h-1-1").ContainsTag("dead"));
 		Assert.NotNull(Find("Health Potion"));
 	}

@@ -8,6 +8,8 @@ public class MenuScript : MonoBehaviour
         PlayerData.Instance.ResetPlayer();
         WorldData.Instance.Clear();
         PlayerData.Instance.potionInventory.Clear();
+        PlayerData.Instance.weaponInventory.Clear();
+        PlayerData.Instance.playerEquipment.Clear();
         SceneManager.LoadScene(1);
     }
 }

@@ -426,7 +426,7 @@ public class Battle : MonoBehaviour
 			playerSpriteAnimation.GetComponent<Animator>().SetBool("isAttacking", true);
 			return;
 		}
-		Damage recentEnemyAttackDamage = new Damage(selectedEnemyAttack.physicalDamage, selectedEnemyAttack.heatDamage, selectedEnemyAttack.coldDamage, selectedEnemyAttack.heal);
+		Damage recentEnemyAttackDamage = new Damage(selectedEnemyAttack.physicalDamage, selectedEnemyAttack.heatDamage, selectedEnemyAttack.coldDamage, selectedEnemyAttack.natureDamage);
 		ResistanceCheckPlayer(recentEnemyAttackDamage);
 		playerSpriteAnimation.SetActive(true);
 		SetEnemyAnimation(enemyAttack1.animation);

@@ -7,6 +7,7 @@ public class EnemyAttack : ScriptableObject
     public int physicalDamage;
     public int heatDamage;
     public int coldDamage;
+    public int natureDamage;
     public int heal;
     public int accuracy;
     public string element;
