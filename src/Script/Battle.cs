@@ -108,7 +108,7 @@ public class Battle : MonoBehaviour
 		// Spells
 		for (int i = 0; i < PlayerData.Instance.GetSpellListSize(); i++)
 		{
-			GameObject spellButton = Instantiate(spellButtonPrefab) as GameObject;
+			GameObject spellButton = Instantiate(spellButtonPrefab);
 			spellButton.transform.SetParent(panelToAttachSpellButtonsTo.transform, false);
 			spellButton.transform.GetChild(0).GetComponent<UnityEngine.UI.Text>().text = PlayerData.Instance.spellList[i].spellName;
 			string rememberTheState = PlayerData.Instance.spellList[i].name;
@@ -509,7 +509,7 @@ public class Battle : MonoBehaviour
 		}
         else if (playerSpeed == enemySpeed)
         {
-			if ((int)UnityEngine.Random.Range(1, 100) <= 50)
+			if (UnityEngine.Random.Range(1, 100) <= 50)
 			{
 				firstTurn = 0;
 			}
@@ -596,7 +596,7 @@ public class Battle : MonoBehaviour
 			else
 			{
 				
-				GameObject button = Instantiate(itemButtonPrefab) as GameObject;
+				GameObject button = Instantiate(itemButtonPrefab);
 				
 				
 				button.transform.SetParent(itemPanel.transform, false);
@@ -624,7 +624,7 @@ public class Battle : MonoBehaviour
 			else
 			{
                 
-					GameObject button = Instantiate(itemButtonPrefab) as GameObject;
+					GameObject button = Instantiate(itemButtonPrefab);
 					button.transform.SetParent(itemPanel.transform, false);
 					button.transform.GetChild(0).GetComponent<UnityEngine.UI.Text>().text = slot.item.name;
 					button.transform.GetChild(1).GetComponent<UnityEngine.UI.Text>().text = slot.amount.ToString();
