@@ -268,22 +268,22 @@ public class Battle : MonoBehaviour
 	}
 	void SpellButtonOnClick(string name)
     {
-		foreach (var item in spellList)
+		foreach (var spell in spellList)
 		{
-			if (item.name == name)
+			if (spell.name == name)
 			{
-				spellDamage = new Damage(item.physicalDamage, item.heatDamage, item.coldDamage, item.natureDamage);
-				spellAccuracy = item.accuracy;
-				spellName = item.spellName;
-				spellTarget = item.target;
-				spellDamageType = item.element;
-				spellAnimation = item.animation;
-				manaCost = item.manaCost;
+				spellDamage = new Damage(spell.physicalDamage, spell.heatDamage, spell.coldDamage, spell.natureDamage);
+				spellAccuracy = spell.accuracy;
+				spellName = spell.spellName;
+				spellTarget = spell.target;
+				spellDamageType = spell.element;
+				spellAnimation = spell.animation;
+				manaCost = spell.manaCost;
 				
-				if (item.isHeal == true)
+				if (spell.isHeal == true)
 				{
 					isHeal = true;
-					heal = item.heal;
+					heal = spell.heal;
 				}
 				else
 				{
@@ -426,8 +426,8 @@ public class Battle : MonoBehaviour
 			playerSpriteAnimation.GetComponent<Animator>().SetBool("isAttacking", true);
 			return;
 		}
-		Damage recentEnemyAttackDamage = new Damage(selectedEnemyAttack.physicalDamage, selectedEnemyAttack.heatDamage, selectedEnemyAttack.coldDamage, selectedEnemyAttack.natureDamage);
-		ResistanceCheckPlayer(recentEnemyAttackDamage);
+		Damage enemyAttackDamage = new Damage(selectedEnemyAttack.physicalDamage, selectedEnemyAttack.heatDamage, selectedEnemyAttack.coldDamage, selectedEnemyAttack.natureDamage);
+		ResistanceCheckPlayer(enemyAttackDamage);
 		playerSpriteAnimation.SetActive(true);
 		SetEnemyAnimation(enemyAttack1.animation);
 		playerSpriteAnimation.GetComponent<Animator>().SetBool("isAttacking", true);
@@ -650,14 +650,14 @@ public class Battle : MonoBehaviour
 			{
 				if (slot.item.type.ToString() == "Consumeable")
 				{
-					ConsumeableItemObject recentItem = (ConsumeableItemObject)slot.item;
+					ConsumeableItemObject item = (ConsumeableItemObject)slot.item;
 					
 					attackIsSpell = false;
 					isItem = true;
 					UsePotion(button, id);
 					buttons.SetActive(false);
 					itemWindow.SetActive(false);
-					itemAnimation.GetComponent<Animator>().runtimeAnimatorController = recentItem.animation;
+					itemAnimation.GetComponent<Animator>().runtimeAnimatorController = item.animation;
 					StartCoroutine(ItemAnimation());
 			 		itemButtonClicked = true;
 				}

@@ -443,25 +443,25 @@ public class StatusUI : MonoBehaviour
 
 	public void EquipmentButtonOnClick(GameObject button, GameObject slot)
 	{
-		foreach (InventorySlot slot2 in equipmentInventory.Container.Items)
+		foreach (InventorySlot inventorySlot in equipmentInventory.Container.Items)
 		{
-			var ID = slot2.uniqueID;
+			var uniqueID = inventorySlot.uniqueID;
 
 			Debug.Log("Onclick");
-			if (ID == button.GetComponent<InventoryItem>().uniqueID)
+			if (uniqueID == button.GetComponent<InventoryItem>().uniqueID)
 			{
-				if (slot2.isEquiped == true)
+				if (inventorySlot.isEquiped == true)
 				{
-					slot2.isEquiped = false;
+					inventorySlot.isEquiped = false;
 
 					UnequipItem(slot);
 				}
 
 				else
 				{
-					slot2.isEquiped = true;
+					inventorySlot.isEquiped = true;
 
-					EquipItem((EquipmentItemObject)button.GetComponent<InventoryItem>().item, ID, slot);
+					EquipItem((EquipmentItemObject)button.GetComponent<InventoryItem>().item, uniqueID, slot);
 				}
 			}
 		}

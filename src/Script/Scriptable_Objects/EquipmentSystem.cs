@@ -13,11 +13,11 @@ public class EquipmentSystem : ScriptableObject
     {
         if (mainHandItem != null)
         {
-            foreach (InventorySlot i in inventory.Container.Items)
+            foreach (InventorySlot slot in inventory.Container.Items)
             {
-                if (i.uniqueID == mainHandUniqueID)
+                if (slot.uniqueID == mainHandUniqueID)
                 {
-                    i.isEquiped = false;
+                    slot.isEquiped = false;
                 }
             }
             mainHandItem = item;
@@ -33,11 +33,11 @@ public class EquipmentSystem : ScriptableObject
     {
         if (offHandItem != null)
         {
-            foreach (InventorySlot i in inventory.Container.Items)
+            foreach (InventorySlot slot in inventory.Container.Items)
             {
-                if (i.uniqueID == offHandUniqueID)
+                if (slot.uniqueID == offHandUniqueID)
                 {
-                    i.isEquiped = false;
+                    slot.isEquiped = false;
                 }
             }
             offHandItem = item;
@@ -68,20 +68,20 @@ public class EquipmentSystem : ScriptableObject
     }
     public Damage GetMainHandDamage()
     {
-        WeaponObject recent = (WeaponObject)mainHandItem;
-        return new Damage(recent.physicalDamage, recent.heatDamage, recent.coldDamage, recent.natureDamage);
+        WeaponObject weapon = (WeaponObject)mainHandItem;
+        return new Damage(weapon.physicalDamage, weapon.heatDamage, weapon.coldDamage, weapon.natureDamage);
         
     }
     public int GetMainHandAccuracy()
     {
-        WeaponObject recent = (WeaponObject)mainHandItem;
-        return recent.accuracy;
+        WeaponObject weapon = (WeaponObject)mainHandItem;
+        return weapon.accuracy;
 
     }
     public int GetOffHandArmor()
     {
-        OffHandObject recent = (OffHandObject)offHandItem;
-        return recent.armor;
+        OffHandObject offHand = (OffHandObject)offHandItem;
+        return offHand.armor;
 
     }
 }
