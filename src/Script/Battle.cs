@@ -670,7 +670,6 @@ public class Battle : MonoBehaviour
 
 		var restoredHealth = potion.restoredHealth;
 		var restoredMana = potion.restoredMana;
-		var experience = potion.exp;
 		Debug.Log("Übergebene id :" + id);
 		ItemUseText(potion.potionType.ToString(), potion.name, restoredHealth, restoredMana);
 		
@@ -681,7 +680,7 @@ public class Battle : MonoBehaviour
         {
 			currentMana = PlayerData.Instance.MaxMana;
         }
-		PlayerData.Instance.CurrentExp += experience;
+		PlayerData.Instance.CurrentExp += potion.exp;
 		//UpdateInventory
 		if (potionInventory.RemoveItem(id) == 0)
 		{

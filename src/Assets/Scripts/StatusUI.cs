@@ -125,20 +125,16 @@ public class StatusUI : MonoBehaviour
     {
 		PotionObject potion = (PotionObject)potionInventory.database.Items[id];
 
-		int restoredHealth = potion.restoredHealth;
-		int restoredMana = potion.restoredMana;
-		int exp = potion.exp;
-
 		Debug.Log("Übergebene id :" + id);
 
-		PlayerData.Instance.playerCurrentHealth += restoredHealth;
+		PlayerData.Instance.playerCurrentHealth += potion.restoredHealth;
 		PlayerData.Instance.playerCurrentHealth = Math.Min(PlayerData.Instance.playerMaxHealth, PlayerData.Instance.playerCurrentHealth);
 
-		PlayerData.Instance.CurrentMana += restoredMana;
+		PlayerData.Instance.CurrentMana += potion.restoredMana;
 		if (PlayerData.Instance.CurrentMana > PlayerData.Instance.MaxMana)
 			PlayerData.Instance.CurrentMana = PlayerData.Instance.MaxMana;
 
-		PlayerData.Instance.CurrentExp += exp;
+		PlayerData.Instance.CurrentExp += potion.exp;
 
 
 		if (potionInventory.RemoveItem(id) == 0)
@@ -370,14 +366,12 @@ public class StatusUI : MonoBehaviour
 				{
 					if (slot.isEquiped == true)
 					{
-						Color equiped = Color.red;
-						mainHandSlotButtonList[slot].GetComponent<Image>().color = equiped;
+						mainHandSlotButtonList[slot].GetComponent<Image>().color = Color.red;
 					}
 
 					else
 					{
-						Color unequiped = Color.white;
-						mainHandSlotButtonList[slot].GetComponent<Image>().color = unequiped;
+						mainHandSlotButtonList[slot].GetComponent<Image>().color = Color.white;
 					}
 				}
 			}
@@ -393,14 +387,12 @@ public class StatusUI : MonoBehaviour
 				{
 					if (slot.isEquiped == true)
 					{
-						Color equiped = Color.red;
-						offHandSlotButtonList[slot].GetComponent<Image>().color = equiped;
+						offHandSlotButtonList[slot].GetComponent<Image>().color = Color.red;
 					}
 
 					else
 					{
-						Color unequiped = Color.white;
-						offHandSlotButtonList[slot].GetComponent<Image>().color = unequiped;
+						offHandSlotButtonList[slot].GetComponent<Image>().color = Color.white;
 					}
 				}
 			}
